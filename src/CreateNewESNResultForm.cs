@@ -71,7 +71,7 @@ namespace ESNWinFormsRP
                     Its[i].data = profit.InverseDiffMap(Its[i].data);
                     if (!Its[i].isTrained)
                         Its[i].T_Y = profit.InverseDiffMap(Its[i].T_Y, Its[0].data2[Its[0].initLen]);
-                    Its[i].Y = profit.InverseDiffMap(Its[i].Y, Its[0].data2[trainLen+1]);
+                    Its[i].Y = profit.InverseDiffMap(Its[i].Y, Its[0].data2[trainLen]);
                 }
             }
 

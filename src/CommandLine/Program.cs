@@ -17,9 +17,4 @@ namespace ESNWinFormsRP
             Application.Run(new Form1());
         }
     }
-
-    public abstract class Testing
-    {
-        public abstract TestResults Test(ref Matrix<double> x, Matrix<double> Win, Matrix<double> W, Matrix<double> Wout, BasicIteration it, CreateNewESNForm mainForm, Matrix<double> Wfb);
-    }
 }
