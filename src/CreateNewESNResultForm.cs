@@ -327,6 +327,12 @@ namespace ESNWinFormsRP
             sw2.Close();
         }
 
+        private void CreateNewESNResultForm_Shown(object sender, EventArgs e)
+        {
+            TestResultslistBox.BringToFront();
+            label1.BringToFront();
+        }
+
         private void TestResultslistBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             SelectedItem();
@@ -626,6 +632,7 @@ namespace ESNWinFormsRP
             this.Controls.Add(this.chart1);
             this.Name = "CreateNewESNResultForm";
             this.Text = "CreateNewESNResultForm";
+            this.Shown += new System.EventHandler(this.CreateNewESNResultForm_Shown);
             ((System.ComponentModel.ISupportInitialize)(this.chart1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.chart2)).EndInit();
             this.ResumeLayout(false);

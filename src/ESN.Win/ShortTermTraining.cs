@@ -140,6 +140,11 @@ namespace ESNWinFormsRP
                     }
                 }
 
+                if (it.fbconnections)
+                    xCurrent = (1 - it.leakRate) * xCurrent + it.leakRate * Matrix<double>.Tanh(Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(nextInput))) + W.Multiply(xCurrent) + Wfb.Multiply(it.data2[it.trainLen + n - 1][0]));
+                else
+                    xCurrent = (1 - it.leakRate) * xCurrent + it.leakRate * Matrix<double>.Tanh(Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(nextInput))) + W.Multiply(xCurrent));
+
                 Matrix<double> o = Wout.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(nextInput)).Stack(xCurrent));
 
                 // store the prediction

@@ -89,8 +89,11 @@ namespace ESNWinFormsRP.Tests
         {
             CreateNewESNForm form = Window(300, 1);
             Mode(form, "ShortTermradioButton");
+            Check(form, "RealOutputcheckBox");
+            Helpers.Find<TextBox>(form, "SeedtextBox").Text = "7";
 
             Assert.NotNull(Start(form));
+            Assert.True(DetailRows(output + "_outdetail.csv").Average(row => Math.Abs(row[0] - row[1])) < 0.01);
 
             Assert.Equal("Iteration 1: 100.00 %", Helpers.Find<ListBox>(form, "IterationslistBox").Items[0]);
             Assert.StartsWith("0 ; 1 ; 2 ; ", Helpers.Find<TextBox>(form, "LogtextBox").Text);
@@ -210,6 +213,31 @@ namespace ESNWinFormsRP.Tests
             Assert.True((it.W - trained.W).Enumerate().All(d => Math.Abs(d) < 1e-9));
             Assert.True((it.Wout - trained.Wout).Enumerate().All(d => Math.Abs(d) < 1e-9));
             Assert.Equal(20, it.Y.ColumnCount);
+        }
+
+        [Fact]
+        public void TrainedReservoirWithABadFieldStopsTheRun()
+        {
+            CreateNewESNForm form = Window(300, 1);
+            Check(form, "TrainedcheckBox");
+            string reservoir = Path.Combine(dir, "bad_reservoir.csv");
+            File.WriteAllLines(reservoir, new[] { "2\t2", "0.1\t0.2", "x1y\t0.3", "", "1\t1", "0.5", "", "1\t1", "0.5", "", "1\t3", "0.1\t0.2\t0.3", "" });
+            Helpers.Find<TextBox>(form, "TrainedFiletextBox").Text = reservoir;
+            // The error message is modal: close it from a timer
+            var closeMessage = new Timer { Interval = 200 };
+            closeMessage.Tick += (sender, e) =>
+            {
+                foreach (Form message in Application.OpenForms.Cast<Form>().Where(f => f.Text == "Error Detected in Input").ToList())
+                {
+                    message.Close();
+                }
+            };
+            closeMessage.Start();
+
+            Assert.Null(Start(form));
+            closeMessage.Dispose();
+            Assert.False(form.isWorking);
+            Assert.True(Helpers.Find<Button>(form, "StartButton").Enabled);
         }
     }
 }

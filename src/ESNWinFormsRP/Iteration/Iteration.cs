@@ -283,20 +283,24 @@ namespace ESNWinFormsRP
             {
                 mainForm.Stop();
                 mainForm.ErrorMessage("Error in matrix W_in on line " + learnedData.errWin.line + " in field " + learnedData.errWin.field);
+                return;
             }else if (learnedData.errx.line != -1)
             {
                 mainForm.Stop();
                 mainForm.ErrorMessage("Error in matrix x on line " + learnedData.errx.line + " in field " + learnedData.errx.field);
+                return;
             }
             else if (learnedData.errW.line != -1)
             {
                 mainForm.Stop();
                 mainForm.ErrorMessage("Error in matrix W on line " + learnedData.errW.line + " in field " + learnedData.errW.field);
+                return;
             }
             else if (learnedData.errWout.line != -1)
             {
                 mainForm.Stop();
                 mainForm.ErrorMessage("Error in matrix W_out on line " + learnedData.errWout.line + " in field " + learnedData.errWout.field);
+                return;
             }
 
             this.Win = learnedData.initresults.Win;
