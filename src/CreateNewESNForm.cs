@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using System.Globalization;
+using System.Linq;
 using System.Threading;
 
 namespace ESNWinFormsRP
@@ -260,7 +261,9 @@ namespace ESNWinFormsRP
             while ((line = sr.ReadLine()) != null)
             {
                 lineNr++;
-                string[] strs = line.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
+                // A comma splits a field unless the field is one number with a decimal comma
+                string[] strs = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries).SelectMany(field =>
+                    double.TryParse(field, NumberStyles.Float, clone, out double number) ? new[] { field } : field.Split(delimiters, StringSplitOptions.RemoveEmptyEntries)).ToArray();
                 if (strs.Length >= 5)
                 {
                     strs = new string[] { strs[4] };

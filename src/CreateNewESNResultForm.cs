@@ -429,7 +429,7 @@ namespace ESNWinFormsRP
                 {
                     double realValue = Its.data2[trainLen + i + 1][j];
                     double generatedValue = Its.Y[j, i];
-                    test.Write(realValue + separator + generatedValue);
+                    test.Write((j > 0 ? separator : "") + realValue + separator + generatedValue);
                 }
                 test.WriteLine();
             }
@@ -446,7 +446,7 @@ namespace ESNWinFormsRP
                         int initLen = Its.initLen;
                         double realValue = Its.data2[initLen+1 + i][j];
                         double generatedValue = Its.T_Y[j, i];
-                        train.Write(realValue + separator + generatedValue);
+                        train.Write((j > 0 ? separator : "") + realValue + separator + generatedValue);
                     }
                     train.WriteLine();
                 }

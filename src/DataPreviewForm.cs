@@ -92,7 +92,9 @@ namespace ESNWinFormsRP
                 string str = ss.ReadLine();
                 if (str != "" && str != null)
                 {
-                    string[] mass = str.Split(delimenatorsChars, System.StringSplitOptions.RemoveEmptyEntries);
+                    // A comma splits a field unless the field is one number with a decimal comma
+                    string[] mass = str.Split(new char[] { ' ', '\t' }, System.StringSplitOptions.RemoveEmptyEntries).SelectMany(field =>
+                        double.TryParse(field, NumberStyles.Float, tmp, out double number) ? new[] { field } : field.Split(delimenatorsChars, System.StringSplitOptions.RemoveEmptyEntries)).ToArray();
                     double value = 0;
                     if (mass.Length < 5)
                     {

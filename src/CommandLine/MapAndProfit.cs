@@ -177,10 +177,10 @@ namespace ESNWinFormsRP
 
             for (int i = 0; i < data[0].Length; ++i)
             {
-                buffer.Add(new double[rows - 1]);
+                buffer.Add(new double[rows]);
             }
 
-            for (int i = 0; i < rows - 1; ++i)
+            for (int i = 0; i < rows; ++i)
             {
                 for (int j = 0; j < data[i].Length; ++j)
                 {
@@ -277,7 +277,8 @@ namespace ESNWinFormsRP
             while ((line = sr.ReadLine()) != null) // loop reading file line by line
             {
                 lineNr++;
-                String[] strs = line.Split(delimiters);
+                String[] strs = line.Split(new char[] { ' ', '\t' }).SelectMany(field =>
+                    double.TryParse(field, System.Globalization.NumberStyles.Float, clone, out double number) ? new[] { field } : field.Split(delimiters)).ToArray();
 
                 if (isStock)
                 {
@@ -297,7 +298,7 @@ namespace ESNWinFormsRP
                     if (lineNr > 1)
                     {
                         double stockDiff = (num - lastNum) / lastNum;
-                        lastNumbers.Add(stockDiff); 
+                        container.Add(new double[] { stockDiff });
                     }
 
                     lastNum = num;
@@ -323,8 +324,10 @@ namespace ESNWinFormsRP
                             buf[i] = (data[i] - lastNumbers[i]) / lastNumbers[i];
                             lastNumbers[i] = data[i];
                         }
+                        else
+                            lastNumbers.Add(data[i]);
                     }
-                    container.Add(buf);
+                    if (lineNr > 1) container.Add(buf);
                 }
             }
 
@@ -380,11 +383,17 @@ namespace ESNWinFormsRP
             while ((line = sr.ReadLine()) != null) // loop reading file line by line
             {
                 lineNr++;
-                var strs = line.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
+                var strs = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries).SelectMany(field =>
+                    double.TryParse(field, System.Globalization.NumberStyles.Float, clone, out double number) ? new[] { field } : field.Split(delimiters, StringSplitOptions.RemoveEmptyEntries)).ToArray();
                 double[] data = new double[strs.Length];
 
                 if (isStock)
                 {
+                    if (strs.Length < 5)
+                    {
+                        return new MaxMin(new ErrorInfo(lineNr, 0));
+                    }
+
                     double num;
                     if (!Double.TryParse(strs[4], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out num))
                     {
@@ -497,7 +506,7 @@ namespace ESNWinFormsRP
                 for (int i = 0; i < strs.Length; ++i)
                 {
                     double num;
-                    if (!Double.TryParse(strs[i], System.Globalization.NumberStyles.Float, clone, out num))
+                    if (!Double.TryParse(strs[i], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out num))
                     {
                         if (!Double.TryParse(strs[i], System.Globalization.NumberStyles.Float, clone, out num))
                         {

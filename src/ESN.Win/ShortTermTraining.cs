@@ -79,15 +79,15 @@ namespace ESNWinFormsRP
                         {
                             if (t > 0)
                             {
-                                xCurrent = (1 - it.leakRate) * xCurrent + it.leakRate * Matrix<double>.Tanh(Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u))) + W.Multiply(xCurrent) + Wfb.Multiply(it.data2[t-1][0]));
+                                xCurrent = (1 - it.leakRate) * xCurrent + it.leakRate * (Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u))) + W.Multiply(xCurrent) + Wfb.Multiply(it.data2[t-1][0]));
                             }
                             else
                             {
-                                xCurrent = (1 - it.leakRate) * xCurrent + it.leakRate * Matrix<double>.Tanh(Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u))) + W.Multiply(xCurrent));
+                                xCurrent = (1 - it.leakRate) * xCurrent + it.leakRate * (Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u))) + W.Multiply(xCurrent));
                             }
                         }
                         else
-                            xCurrent = (1 - it.leakRate) * xCurrent + it.leakRate * Matrix<double>.Tanh(Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u))) + W.Multiply(xCurrent));
+                            xCurrent = (1 - it.leakRate) * xCurrent + it.leakRate * (Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u))) + W.Multiply(xCurrent));
                     }
 
                     // If t since begin test is above given treshold (Harvesting time) - add to X
@@ -140,10 +140,11 @@ namespace ESNWinFormsRP
                     }
                 }
 
+                System.Func<Matrix<double>, Matrix<double>> activation = it.useTanh ? (System.Func<Matrix<double>, Matrix<double>>)Matrix<double>.Tanh : m => m;
                 if (it.fbconnections)
-                    xCurrent = (1 - it.leakRate) * xCurrent + it.leakRate * Matrix<double>.Tanh(Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(nextInput))) + W.Multiply(xCurrent) + Wfb.Multiply(it.data2[it.trainLen + n - 1][0]));
+                    xCurrent = (1 - it.leakRate) * xCurrent + it.leakRate * activation(Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(nextInput))) + W.Multiply(xCurrent) + Wfb.Multiply(it.data2[it.trainLen + n - 1][0]));
                 else
-                    xCurrent = (1 - it.leakRate) * xCurrent + it.leakRate * Matrix<double>.Tanh(Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(nextInput))) + W.Multiply(xCurrent));
+                    xCurrent = (1 - it.leakRate) * xCurrent + it.leakRate * activation(Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(nextInput))) + W.Multiply(xCurrent));
 
                 Matrix<double> o = Wout.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(nextInput)).Stack(xCurrent));
 

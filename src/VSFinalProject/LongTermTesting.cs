@@ -11,6 +11,7 @@ namespace ESNWinFormsRP
 
             Matrix<double> Y = Matrix<double>.Build.Dense(it.outSize, it.testLen, 0);
             double[,] u = new double[it.outSize, 1];
+            System.Func<Matrix<double>, Matrix<double>> activation = it.useTanh ? (System.Func<Matrix<double>, Matrix<double>>)Matrix<double>.Tanh : m => m;
             for (int i = 0; i < it.outSize; i++)
             {
                 //first sample input
@@ -26,14 +27,14 @@ namespace ESNWinFormsRP
 
                 // leak layer - 1-a  
                 if(!it.fbconnections)
-                    x = (1 - it.leakRate) * x + it.leakRate * Matrix<double>.Tanh(Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u))) + W.Multiply(x));
+                    x = (1 - it.leakRate) * x + it.leakRate * activation(Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u))) + W.Multiply(x));
                 else
                 {
                     if (t > 0) {
-                        x = (1 - it.leakRate) * x + it.leakRate * Matrix<double>.Tanh(Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u))) + W.Multiply(x) + Wfb.Multiply(Y[0, t - 1]));
+                        x = (1 - it.leakRate) * x + it.leakRate * activation(Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u))) + W.Multiply(x) + Wfb.Multiply(Y[0, t - 1]));
                     }
                     else
-                        x = (1 - it.leakRate) * x + it.leakRate * Matrix<double>.Tanh(Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u))) + W.Multiply(x));
+                        x = (1 - it.leakRate) * x + it.leakRate * activation(Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u))) + W.Multiply(x) + Wfb.Multiply(it.data2[it.trainLen][0]));
                 }
 
                 Matrix<double> o = Wout.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u)).Stack(x));

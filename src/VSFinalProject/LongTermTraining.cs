@@ -48,7 +48,7 @@ namespace ESNWinFormsRP
                     {
                         if (t > 0)
                         {
-                            xCurrent = (1 - it.leakRate) * xCurrent + it.leakRate * Matrix<double>.Tanh(Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u))) + W.Multiply(xCurrent) + Wfb.Multiply(it.data2[t - 1][0]));
+                            xCurrent = (1 - it.leakRate) * xCurrent + it.leakRate * Matrix<double>.Tanh(Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u))) + W.Multiply(xCurrent) + Wfb.Multiply(it.data2[t][0]));
                         }
                         else
                             xCurrent = (1 - it.leakRate) * xCurrent + it.leakRate * Matrix<double>.Tanh(Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u))) + W.Multiply(xCurrent));
@@ -62,13 +62,13 @@ namespace ESNWinFormsRP
                     {
                         if (t > 0)
                         {
-                            xCurrent = (1 - it.leakRate) * xCurrent + it.leakRate * Matrix<double>.Tanh(Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u))) + W.Multiply(xCurrent) + Wfb.Multiply(it.data2[t - 1][0]));
+                            xCurrent = (1 - it.leakRate) * xCurrent + it.leakRate * (Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u))) + W.Multiply(xCurrent) + Wfb.Multiply(it.data2[t][0]));
                         }
                         else
-                            xCurrent = (1 - it.leakRate) * xCurrent + it.leakRate * Matrix<double>.Tanh(Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u))) + W.Multiply(xCurrent));
+                            xCurrent = (1 - it.leakRate) * xCurrent + it.leakRate * (Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u))) + W.Multiply(xCurrent));
                     }
                     else
-                        xCurrent = (1 - it.leakRate) * xCurrent + it.leakRate * Matrix<double>.Tanh(Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u))) + W.Multiply(xCurrent));
+                        xCurrent = (1 - it.leakRate) * xCurrent + it.leakRate * (Win.Multiply(Matrix<double>.Build.DenseOfArray(new double[,] { { 1 } }).Stack(Matrix<double>.Build.DenseOfArray(u))) + W.Multiply(xCurrent));
                 }
 
                 // If t above given treshold (Harvesting time) - add to X

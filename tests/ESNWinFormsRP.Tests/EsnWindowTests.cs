@@ -82,6 +82,12 @@ namespace ESNWinFormsRP.Tests
             double mse = new EsnMath().CountMSE((Iteration)results.iterationList[0]);
             Assert.Equal(Math.Round(mse, 4), double.Parse(lines[0].Split('\t')[1], CultureInfo.InvariantCulture));
             Assert.Equal(20, DetailRows(output + "_outdetail.csv").Length);
+            Assert.Equal(0.9, results.iterationList[0].W.Evd().EigenValues.AbsoluteMaximum().Magnitude, 9);
+
+            Helpers.Find<CheckBox>(form, "TanhcheckBox").Checked = false;
+            Helpers.Find<TextBox>(form, "SeedtextBox").Text = "7";
+            Start(form);
+            Assert.InRange(DetailRows(output + "_outdetail.csv").Average(row => Math.Abs(row[0] - row[1])), 0, 0.05);
         }
 
         [Fact]
@@ -92,12 +98,16 @@ namespace ESNWinFormsRP.Tests
             Check(form, "RealOutputcheckBox");
             Helpers.Find<TextBox>(form, "SeedtextBox").Text = "7";
 
-            Assert.NotNull(Start(form));
+            double[] withTanh = Start(form).iterationList[0].Y.Row(0).ToArray();
             Assert.True(DetailRows(output + "_outdetail.csv").Average(row => Math.Abs(row[0] - row[1])) < 0.01);
 
             Assert.Equal("Iteration 1: 100.00 %", Helpers.Find<ListBox>(form, "IterationslistBox").Items[0]);
             Assert.StartsWith("0 ; 1 ; 2 ; ", Helpers.Find<TextBox>(form, "LogtextBox").Text);
             Assert.EndsWith("19 ; ", Helpers.Find<TextBox>(form, "LogtextBox").Text);
+
+            Helpers.Find<CheckBox>(form, "TanhcheckBox").Checked = false;
+            Assert.NotEqual(withTanh, Start(form).iterationList[0].Y.Row(0).ToArray());
+            Assert.InRange(DetailRows(output + "_outdetail.csv").Average(row => Math.Abs(row[0] - row[1])), 0, 0.01);
         }
 
         [Fact]
@@ -124,20 +134,28 @@ namespace ESNWinFormsRP.Tests
         {
             CreateNewESNForm twoColumns = Window(300, 2);
             Mode(twoColumns, "LongTermradioButton");
+            string data = Path.Combine(dir, "data.txt");
+            File.WriteAllText(data, File.ReadAllText(data).Replace('.', ','));
 
-            Assert.Equal(2, Start(twoColumns).iterationList[0].Y.RowCount);
+            CreateNewESNResultForm results = Start(twoColumns);
+            Assert.Equal(2, results.iterationList[0].Y.RowCount);
             Assert.All(DetailRows(output + "_outdetail.csv"), row => Assert.Equal(4, row.Length));
+            Helpers.Find<ListBox>(results, "TestResultslistBox").SelectedIndex = 0;
+            Assert.All(DetailRows(output + "_test.csv").Concat(DetailRows(output + "_train.csv")), row => Assert.Equal(4, row.Length));
 
-            var predictions = new double[2][];
-            for (int run = 0; run < 2; run++)
+            var predictions = new double[3][];
+            for (int run = 0; run < 3; run++)
             {
                 CreateNewESNForm form = Window(300, 1);
                 Mode(form, "LongTermradioButton");
                 Helpers.Find<TextBox>(form, "SeedtextBox").Text = "7";
                 Helpers.Find<CheckBox>(form, "FBcheckBox").Checked = run == 1;
+                Helpers.Find<CheckBox>(form, "TanhcheckBox").Checked = run != 2;
                 predictions[run] = Start(form).iterationList[0].Y.Row(0).ToArray();
+                Assert.InRange(DetailRows(output + "_outdetail.csv").Average(row => Math.Abs(row[0] - row[1])), 0, 0.05);
             }
             Assert.NotEqual(predictions[0], predictions[1]);
+            Assert.NotEqual(predictions[0], predictions[2]);
         }
 
         [Fact]
@@ -175,8 +193,10 @@ namespace ESNWinFormsRP.Tests
         [Fact]
         public void GridSearchRunsOneIterationPerPairOfValues()
         {
-            CreateNewESNForm form = Window(300, 1);
+            CreateNewESNForm form = Window(215, 1);
             Check(form, "GridSearchcheckBox");
+            Check(form, "RealOutputcheckBox");
+            Check(form, "WithoutRealcheckBox");
             Helpers.Find<ComboBox>(form, "SecondParamcomboBox").SelectedItem = "Leak rate";
             Set(form, "FirstFromBox", 0.8m);
             Set(form, "FirstToBox", 0.9m);
@@ -192,6 +212,7 @@ namespace ESNWinFormsRP.Tests
                 "3. Spectral radius = 0.9, Leak rate = 0.2", "4. Spectral radius = 0.9, Leak rate = 0.3" }, log);
             Assert.Equal(new[] { 0.8, 0.8, 0.9, 0.9 }, results.iterationList.Select(it => it.spectral));
             Assert.Equal(new[] { 0.2, 0.3, 0.2, 0.3 }, results.iterationList.Select(it => it.leakRate));
+            Assert.All(results.iterationList, it => Assert.True(it.useRealOutput));
         }
 
         [Fact]
@@ -212,7 +233,7 @@ namespace ESNWinFormsRP.Tests
             Assert.True((it.Win - trained.Win).Enumerate().All(d => Math.Abs(d) < 1e-9));
             Assert.True((it.W - trained.W).Enumerate().All(d => Math.Abs(d) < 1e-9));
             Assert.True((it.Wout - trained.Wout).Enumerate().All(d => Math.Abs(d) < 1e-9));
-            Assert.Equal(20, it.Y.ColumnCount);
+            Assert.True((it.Y - trained.Y).Enumerate().All(d => Math.Abs(d) < 1e-6));
         }
 
         [Fact]

@@ -1,6 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 using Xunit;
 
 namespace ESNWinFormsRP.Tests
@@ -41,6 +46,19 @@ namespace ESNWinFormsRP.Tests
             Assert.Equal("5", initBox.Text);
             Assert.Equal("45", trainBox.Text);
             Assert.Equal("14", testBox.Text);
+
+            // The same file with a decimal comma draws the same values
+            string commaFile = Path.Combine(Path.GetDirectoryName(file), "comma.txt");
+            File.WriteAllText(commaFile, File.ReadAllText(file).Replace('.', ','));
+            var commaPreview = new DataPreviewForm(10, 40, 10, commaFile, ref testBox, ref trainBox, ref initBox);
+            Assert.Equal(Values(preview), Values(commaPreview));
+        }
+
+        // The stand-in chart keeps its points to itself
+        private static List<PointF> Values(DataPreviewForm preview)
+        {
+            return (List<PointF>)typeof(DataPointCollection).GetField("values", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetValue(preview.preview.Series[0].Points);
         }
     }
 }

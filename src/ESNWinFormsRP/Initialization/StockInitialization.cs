@@ -29,7 +29,7 @@ namespace ESNWinFormsRP
             Matrix<double> Wfb = M.Random(it.resSize, it.outSize,
                                                     new ContinuousUniform(it.FBlower, it.FBupper, rnd));
 
-            double specRadius = W.Evd(Symmetricity.Symmetric).EigenValues.Real().Maximum();
+            double specRadius = W.Evd().EigenValues.AbsoluteMaximum().Magnitude;
 
             W = W / specRadius;
             W = W * it.spectral;

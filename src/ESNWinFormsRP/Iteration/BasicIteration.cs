@@ -41,5 +41,6 @@ namespace ESNWinFormsRP
         public abstract bool useRealOutput { get; set; }
         public abstract string userseed { get; set; }
         public abstract int index { get; set; }
+        public abstract bool useTanh { get; set; }
     }
 }

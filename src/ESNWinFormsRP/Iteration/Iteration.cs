@@ -33,7 +33,7 @@ namespace ESNWinFormsRP
         public override Matrix<double> x { get; set; }
         public override Matrix<double> W { get; set; }
         public override Matrix<double> Wout { get; set; }
-        public bool useTanh { get; set; }
+        public override bool useTanh { get; set; }
         public bool isGridSearch { get; set; }
         public override bool fbconnections { get; set; }
         public override double FBlower { get; set; }
@@ -139,6 +139,8 @@ namespace ESNWinFormsRP
             this.secondParam = secondParam;
             this.r = r;
             this.useTanh = useTanh;
+            this.useRealOutput = useRealOutput;
+            this.WithoutRealValues = mainForm.WithoutRealcheckBox.Checked;
 
             switch (fst)
             {
@@ -241,7 +243,8 @@ namespace ESNWinFormsRP
 
             //Výstup
             var longTesting = new LongTermTesting();
-            TestResults testresults = longTesting.Test(ref trainresults.x, initresults.Win, trainresults.W, trainresults.Wout, this, mainForm, initresults.Wfb);
+            Matrix<double> testx = trainresults.x; // so that x keeps the state after training
+            TestResults testresults = longTesting.Test(ref testx, initresults.Win, trainresults.W, trainresults.Wout, this, mainForm, initresults.Wfb);
 
             this.Y = testresults.Y;
             this.Win = initresults.Win;
@@ -266,7 +269,8 @@ namespace ESNWinFormsRP
 
             //Výstup
             BenchmarkTesting testing = new BenchmarkTesting();
-            TestResults testresults = testing.Test(ref trainresults.x, initresults.Win, trainresults.W, trainresults.Wout, this, mainForm, initresults.Wfb);
+            Matrix<double> testx = trainresults.x; // so that x keeps the state after training
+            TestResults testresults = testing.Test(ref testx, initresults.Win, trainresults.W, trainresults.Wout, this, mainForm, initresults.Wfb);
 
             this.Y = testresults.Y;
             this.Win = initresults.Win;
