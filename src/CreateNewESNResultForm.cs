@@ -170,114 +170,114 @@ namespace ESNWinFormsRP
             }
             List<double> mse = new List<double>();
             List<double> mseTr = new List<double>();
-            List<int> seedless_randfs = new List<int>();
-            double sum = 0, sum2 = 0, sum3 = 0, sum4 = 0, sumTr = 0,
-                   stdev = 0, stdevTr = 0, sum5 = 0, sum6 = 0, sum7 = 0, sum8 = 0, 
-                   sum9 = 0, sum10 = 0, sum_mae = 0, sum_mape = 0, sum_mapetrain = 0, sum_maetrain = 0, sum_ape = 0, sum_apetrain = 0;
+            List<int> seeds = new List<int>();
+            double sum_mse = 0, sum_simpleprofit = 0, sum_advprofit = 0, sum_realdiff = 0, sum_msetrain = 0,
+                   stdev = 0, stdevTr = 0, sum_realdifftrain = 0, sum_correctdec = 0, sum_increase = 0,
+                   sum_decrease = 0, sum_correctinc = 0, sum_mae = 0, sum_mape = 0, sum_mapetrain = 0, sum_maetrain = 0, sum_ape = 0, sum_apetrain = 0;
 
             foreach (Iteration it in Its)
             {
                 if (!it.WithoutRealValues)
                 {
                     double x = math.CountMSE(it);
-                    sum += x;
+                    sum_mse += x;
                     mse.Add(x);
-                    sum4 += math.CountRealValueDiff(min, max, it);
+                    sum_realdiff += math.CountRealValueDiff(min, max, it);
                     sum_mae += math.CountMAE(it);
                     sum_mape += math.CountMAPE(it);
                     sum_ape += math.CountAPE(it);
                     Profit pr = profit.CountSimpleProfit(it);
-                    sum2 += pr.earned;
-                    sum8 += pr.increase;
-                    sum9 += pr.decrease;
-                    sum10 += pr.correct_increase;
-                    sum7 += pr.correct_decrease;
-                    sum3 += profit.CountAdvancedProfit(it);
+                    sum_simpleprofit += pr.earned;
+                    sum_increase += pr.increase;
+                    sum_decrease += pr.decrease;
+                    sum_correctinc += pr.correct_increase;
+                    sum_correctdec += pr.correct_decrease;
+                    sum_advprofit += profit.CountAdvancedProfit(it);
                 }
 
                 if (!it.isTrained)
                 {
                     double y = math.CountMSETrain(it);
-                    sumTr += y;
+                    sum_msetrain += y;
                     mseTr.Add(y);
-                    sum5 += math.CountRealValueDiffTrain(min, max, it);
+                    sum_realdifftrain += math.CountRealValueDiffTrain(min, max, it);
                     sum_mapetrain += math.CountMAPETrain(it);
                     sum_maetrain += math.CountMAETrain(it);
                     sum_apetrain += math.CountAPETrain(it);
                 }
 
-                seedless_randfs.Add(it.seed);
+                seeds.Add(it.seed);
             }
 
 
             int n = Its.Count;
-            double tmp = sum / n,
-                   tmp_mae = sum_mae / n,
-                   tmp_mape = sum_mape / n,
-                   tmp2 = sum2 / n,
-                   tmp3 = sum3 / n,
-                   tmp10 = sum4 / n,
-                   tmpTr = sumTr / n,
-                   tmp_maetrain = sum_maetrain / n,
-                   tmp_mapetrain = sum_mapetrain / n,
-                   tmp5train = sum5 / n,
-                   tmp8 = sum8 / n,
-                   tmp9 = sum9 / n,
-                   tmp10_ = sum10 / n,
-                   tmp7 = sum7 / n;
+            double avg_mse = sum_mse / n,
+                   avg_mae = sum_mae / n,
+                   avg_mape = sum_mape / n,
+                   avg_simpleprofit = sum_simpleprofit / n,
+                   avg_advprofit = sum_advprofit / n,
+                   avg_realdiff = sum_realdiff / n,
+                   avg_msetrain = sum_msetrain / n,
+                   avg_maetrain = sum_maetrain / n,
+                   avg_mapetrain = sum_mapetrain / n,
+                   avg_realdifftrain = sum_realdifftrain / n,
+                   avg_increase = sum_increase / n,
+                   avg_decrease = sum_decrease / n,
+                   avg_correctinc = sum_correctinc / n,
+                   avg_correctdec = sum_correctdec / n;
             foreach (Iteration it in Its)
             {
-                stdev += math.CountStdDevOne(tmp, it);
-                stdevTr += math.CountStdDevOne(tmpTr, it);
+                stdev += math.CountStdDevOne(avg_mse, it);
+                stdevTr += math.CountStdDevOne(avg_msetrain, it);
             }
-            double tmp6 = stdevTr / n,
-                   tmp5_ = stdev / n;
+            double avg_stddevtrain = stdevTr / n,
+                   avg_stddev = stdev / n;
 
-            BasicIteration Its_1 = Its[0];
-            if (Its_1.metrics[Metrics.MSE])
+            BasicIteration first = Its[0];
+            if (first.metrics[Metrics.MSE])
             {
-                sw1.WriteLine("MSE\t" + Math.Round(tmp, fracSize));
-                sw1.WriteLine("TrainMSE\t" + Math.Round(tmpTr, fracSize));
+                sw1.WriteLine("MSE\t" + Math.Round(avg_mse, fracSize));
+                sw1.WriteLine("TrainMSE\t" + Math.Round(avg_msetrain, fracSize));
             }
-            if (Its_1.metrics[Metrics.MAE])
+            if (first.metrics[Metrics.MAE])
             {
-                sw1.WriteLine("MAE\t" + Math.Round(tmp_mae, fracSize));
-                sw1.WriteLine("TrainMAE\t" + Math.Round(tmp_maetrain, fracSize));
+                sw1.WriteLine("MAE\t" + Math.Round(avg_mae, fracSize));
+                sw1.WriteLine("TrainMAE\t" + Math.Round(avg_maetrain, fracSize));
             }
-            if (Its_1.metrics[Metrics.MAPE])
+            if (first.metrics[Metrics.MAPE])
             {
-                sw1.WriteLine("MAPE\t" + Math.Round(tmp_mape, fracSize));
-                sw1.WriteLine("TrainMAPE\t" + Math.Round(tmp_mapetrain, fracSize));
+                sw1.WriteLine("MAPE\t" + Math.Round(avg_mape, fracSize));
+                sw1.WriteLine("TrainMAPE\t" + Math.Round(avg_mapetrain, fracSize));
             }
-            if (Its_1.metrics[Metrics.SimpleProfit])
+            if (first.metrics[Metrics.SimpleProfit])
             {
-                sw1.WriteLine("simpleProfit\t" + Math.Round(tmp2, fracSize));
+                sw1.WriteLine("simpleProfit\t" + Math.Round(avg_simpleprofit, fracSize));
             }
-            if (Its_1.metrics[Metrics.AdvancedProfit])
+            if (first.metrics[Metrics.AdvancedProfit])
             {
-                sw1.WriteLine("advProfit\t" + Math.Round(tmp3, fracSize));
+                sw1.WriteLine("advProfit\t" + Math.Round(avg_advprofit, fracSize));
             }
-            if (Its_1.metrics[Metrics.CorrectInc])
+            if (first.metrics[Metrics.CorrectInc])
             {
-                sw1.WriteLine("Correct increase\t" + Math.Round((tmp10_ / tmp8), fracSize));
+                sw1.WriteLine("Correct increase\t" + Math.Round(avg_correctinc / avg_increase, fracSize));
             }
-            if (Its_1.metrics[Metrics.CorrectDec])
+            if (first.metrics[Metrics.CorrectDec])
             {
-                sw1.WriteLine("Correct decrease\t" + Math.Round((tmp7 / tmp9), fracSize));
+                sw1.WriteLine("Correct decrease\t" + Math.Round(avg_correctdec / avg_decrease, fracSize));
             }
-            if (Its_1.metrics[Metrics.RealDiff])
+            if (first.metrics[Metrics.RealDiff])
             {
-                sw1.WriteLine("RealDiff\t" + Math.Round(tmp10, fracSize));
-                sw1.WriteLine("TrainRealDiff\t" + Math.Round(tmp5train, fracSize));
+                sw1.WriteLine("RealDiff\t" + Math.Round(avg_realdiff, fracSize));
+                sw1.WriteLine("TrainRealDiff\t" + Math.Round(avg_realdifftrain, fracSize));
             }
-            if (Its_1.metrics[Metrics.StdDev])
+            if (first.metrics[Metrics.StdDev])
             {
-                sw1.WriteLine("stddev\t" + Math.Round(tmp5_, fracSize));
-                sw1.WriteLine("stddevtrain\t" + Math.Round(tmp6, fracSize));
+                sw1.WriteLine("stddev\t" + Math.Round(avg_stddev, fracSize));
+                sw1.WriteLine("stddevtrain\t" + Math.Round(avg_stddevtrain, fracSize));
             }
             sw1.WriteLine("");
             sw1.Write("Random seeds\t");
-            foreach (int item in seedless_randfs)
+            foreach (int item in seeds)
             {
                 sw1.WriteLine("\t" + item);
             }
@@ -288,7 +288,7 @@ namespace ESNWinFormsRP
             if (!Its[0].WithoutRealValues)
             {
                 sw2.Write("Real values");
-                for (int i = 0; i < Its_1.data2[0].Length; i++)
+                for (int i = 0; i < first.data2[0].Length; i++)
                 {
                     sw2.Write('\t');
                 }
@@ -297,7 +297,7 @@ namespace ESNWinFormsRP
             for (int i = 0; i < Its.Count; i++)
             {
                 sw2.Write("\tIteration " + (i + 1));
-                for (int ii = 0; ii < Its_1.Y.RowCount; ii++)
+                for (int ii = 0; ii < first.Y.RowCount; ii++)
                 {
                     sw2.Write('\t');
                 }
@@ -369,66 +369,66 @@ namespace ESNWinFormsRP
                 nss.Points.AddXY(i, iterationList[ind].Y[0, i]);
             }
 
-            string[] mas = outfile.Split('.');
+            string[] outfileParts = outfile.Split('.');
             StreamWriter reservoir = new StreamWriter(outfile + "_reservoir.csv");
-            StreamWriter test = new StreamWriter(mas[0] + "_test.csv");
-            StreamWriter train = new StreamWriter(mas[0] + "_train.csv");
-            BasicIteration Its = iterationList[ind];
+            StreamWriter test = new StreamWriter(outfileParts[0] + "_test.csv");
+            StreamWriter train = new StreamWriter(outfileParts[0] + "_train.csv");
+            BasicIteration it = iterationList[ind];
 
-            reservoir.WriteLine(Its.Win.RowCount + "\t" + Its.Win.ColumnCount);
-            for (int i = 0; i < Its.Win.RowCount; ++i)
+            reservoir.WriteLine(it.Win.RowCount + "\t" + it.Win.ColumnCount);
+            for (int i = 0; i < it.Win.RowCount; ++i)
             {
-                for (int j = 0; j < Its.Win.ColumnCount; ++j)
+                for (int j = 0; j < it.Win.ColumnCount; ++j)
                 {
-                    reservoir.Write(Its.Win[i, j] + "\t");
+                    reservoir.Write(it.Win[i, j] + "\t");
                 }
                 reservoir.WriteLine();
             }
 
             reservoir.WriteLine();
-            reservoir.WriteLine(Its.x.RowCount + "\t" + Its.x.ColumnCount);
-            for (int i = 0; i < Its.x.RowCount; ++i)
+            reservoir.WriteLine(it.x.RowCount + "\t" + it.x.ColumnCount);
+            for (int i = 0; i < it.x.RowCount; ++i)
             {
-                for (int j = 0; j < Its.x.ColumnCount; ++j)
+                for (int j = 0; j < it.x.ColumnCount; ++j)
                 {
-                    reservoir.Write(Its.x[i, j] + "\t");
+                    reservoir.Write(it.x[i, j] + "\t");
                 }
                 reservoir.WriteLine();
             }
 
             reservoir.WriteLine();
-            reservoir.WriteLine(Its.W.RowCount + "\t" + Its.W.ColumnCount);
-            for (int i = 0; i < Its.W.RowCount; ++i)
+            reservoir.WriteLine(it.W.RowCount + "\t" + it.W.ColumnCount);
+            for (int i = 0; i < it.W.RowCount; ++i)
             {
-                for (int j = 0; j < Its.W.ColumnCount; ++j)
+                for (int j = 0; j < it.W.ColumnCount; ++j)
                 {
-                    reservoir.Write(Its.W[i, j] + "\t");
+                    reservoir.Write(it.W[i, j] + "\t");
                 }
                 reservoir.WriteLine();
             }
 
             reservoir.WriteLine();
-            reservoir.WriteLine(Its.Wout.RowCount + "\t" + Its.Wout.ColumnCount);
-            for (int i = 0; i < Its.Wout.RowCount; ++i)
+            reservoir.WriteLine(it.Wout.RowCount + "\t" + it.Wout.ColumnCount);
+            for (int i = 0; i < it.Wout.RowCount; ++i)
             {
-                for (int j = 0; j < Its.Wout.ColumnCount; ++j)
+                for (int j = 0; j < it.Wout.ColumnCount; ++j)
                 {
-                    reservoir.Write(Its.Wout[i, j] + "\t");
+                    reservoir.Write(it.Wout[i, j] + "\t");
                 }
                 reservoir.WriteLine();
             }
             reservoir.Close();
 
-            CultureInfo ffff = (CultureInfo)Thread.CurrentThread.CurrentCulture.Clone();
-            ffff.NumberFormat.NumberDecimalSeparator = ".";
-            Thread.CurrentThread.CurrentCulture = ffff;
+            CultureInfo customCulture = (CultureInfo)Thread.CurrentThread.CurrentCulture.Clone();
+            customCulture.NumberFormat.NumberDecimalSeparator = ".";
+            Thread.CurrentThread.CurrentCulture = customCulture;
             String separator = "\t";
-            for (int i = 0; i < Its.testLen; ++i)
+            for (int i = 0; i < it.testLen; ++i)
             {
-                for (int j = 0; j < Its.Y.RowCount; ++j)
+                for (int j = 0; j < it.Y.RowCount; ++j)
                 {
-                    double realValue = Its.data2[trainLen + i + 1][j];
-                    double generatedValue = Its.Y[j, i];
+                    double realValue = it.data2[trainLen + i + 1][j];
+                    double generatedValue = it.Y[j, i];
                     test.Write((j > 0 ? separator : "") + realValue + separator + generatedValue);
                 }
                 test.WriteLine();
@@ -437,15 +437,15 @@ namespace ESNWinFormsRP
             test.Flush();
             test.Close();
 
-            if (!Its.isTrained)
+            if (!it.isTrained)
             {
-                for (int i = 0; i < trainLen-Its.initLen; ++i)
+                for (int i = 0; i < trainLen-it.initLen; ++i)
                 {
-                    for (int j = 0; j < Its.T_Y.RowCount; ++j)
+                    for (int j = 0; j < it.T_Y.RowCount; ++j)
                     {
-                        int initLen = Its.initLen;
-                        double realValue = Its.data2[initLen+1 + i][j];
-                        double generatedValue = Its.T_Y[j, i];
+                        int initLen = it.initLen;
+                        double realValue = it.data2[initLen+1 + i][j];
+                        double generatedValue = it.T_Y[j, i];
                         train.Write((j > 0 ? separator : "") + realValue + separator + generatedValue);
                     }
                     train.WriteLine();
