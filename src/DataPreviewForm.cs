@@ -58,10 +58,10 @@ namespace ESNWinFormsRP
         /// <param name="fileName">Имя файла.</param>
         private void DrawChart(int initLen, int testLen, int trainLen, string fileName)
         {
-            StreamReader ss;
+            StreamReader sr;
             try
             {
-                ss = new StreamReader(fileName);
+                sr = new StreamReader(fileName);
 
             }
             catch (FileNotFoundException)
@@ -81,51 +81,47 @@ namespace ESNWinFormsRP
             };
             chart1.Series.Add(expectedSeries);
 
-            var tmp = (CultureInfo)Thread.CurrentThread.CurrentCulture.Clone();
-            tmp.NumberFormat.NumberDecimalSeparator = ",";
+            var customCulture = (CultureInfo)Thread.CurrentThread.CurrentCulture.Clone();
+            customCulture.NumberFormat.NumberDecimalSeparator = ",";
 
-            char[] delimenatorsChars = new char[] { ' ', '\t', ',' };
-            ss.ReadLine();
+            char[] delimiters = new char[] { ' ', '\t', ',' };
+            sr.ReadLine();
             int len = Math.Abs(trainLen - initLen) + testLen;
             for (int i = 0; i < (initLen + testLen + trainLen); i++)
             {
-                string str = ss.ReadLine();
+                string str = sr.ReadLine();
                 if (str != "" && str != null)
                 {
                     // A comma splits a field unless the field is one number with a decimal comma
-                    string[] mass = str.Split(new char[] { ' ', '\t' }, System.StringSplitOptions.RemoveEmptyEntries).SelectMany(field =>
-                        double.TryParse(field, NumberStyles.Float, tmp, out double number) ? new[] { field } : field.Split(delimenatorsChars, System.StringSplitOptions.RemoveEmptyEntries)).ToArray();
+                    string[] strs = str.Split(new char[] { ' ', '\t' }, System.StringSplitOptions.RemoveEmptyEntries).SelectMany(field =>
+                        double.TryParse(field, NumberStyles.Float, customCulture, out double number) ? new[] { field } : field.Split(delimiters, System.StringSplitOptions.RemoveEmptyEntries)).ToArray();
                     double value = 0;
-                    if (mass.Length < 5)
+                    if (strs.Length < 5)
                     {
-                        double value1 = 0;
-                        if (!double.TryParse(mass[0], NumberStyles.Float, CultureInfo.InvariantCulture, out value1) &&
-                            !double.TryParse(mass[0], NumberStyles.Float, tmp, out value1))
+                        if (!double.TryParse(strs[0], NumberStyles.Float, CultureInfo.InvariantCulture, out value) &&
+                            !double.TryParse(strs[0], NumberStyles.Float, customCulture, out value))
                         {
-                            ss.Close();
+                            sr.Close();
                             ErrorMessage("Invalid input file format on line " + i);
                             return;
                         }
-                        value = value1;
                     }
                     else
                     {
-                        double value2 = 0;
-                        if (!double.TryParse(mass[4], NumberStyles.Float, CultureInfo.InvariantCulture, out value2) &&
-                            !double.TryParse(mass[4], NumberStyles.Float, tmp, out value2))
+                        if (!double.TryParse(strs[4], NumberStyles.Float, CultureInfo.InvariantCulture, out value) &&
+                            !double.TryParse(strs[4], NumberStyles.Float, customCulture, out value))
                         {
-                            ss.Close();
+                            sr.Close();
                             ErrorMessage("Invalid input file format on line " + i);
                             return;
                         }
-                        value = value2;
                     }
                     expectedSeries.Points.AddXY(i, value);
                 }
             }
             if (len >= expectedSeries.Points.Count)
             {
-                ss.Close();
+                sr.Close();
                 ErrorMessage("File is not sufficiently long:\n" +
                                 "required size is " + len + "\n" +
                                 "actual size is " + expectedSeries.Points.Count);
@@ -157,7 +153,7 @@ namespace ESNWinFormsRP
 
 
             preview = chart1;
-            ss.Close();
+            sr.Close();
         }
 
         /// <summary>
