@@ -322,17 +322,14 @@ namespace ESNWinFormsRP
         {
             var sr = new StreamReader(trainFile);
 
-            var customCulture = (CultureInfo)Thread.CurrentThread.CurrentCulture.Clone();
-            customCulture.NumberFormat.NumberDecimalSeparator = ",";
-
-            char[] charArr = { ' ', '\t', ';' };
+            char[] delimiters = { ' ', '\t', ';' };
 
             var M = Matrix<double>.Build;
 
             int x = 0;
             int y = 0;
 
-            string[] col = sr.ReadLine().Split(charArr);
+            string[] col = sr.ReadLine().Split(delimiters);
             int.TryParse(col[0], out x);
             int.TryParse(col[1], out y);
 
@@ -342,7 +339,7 @@ namespace ESNWinFormsRP
 
             sr.ReadLine();
 
-            col = sr.ReadLine().Split(charArr);
+            col = sr.ReadLine().Split(delimiters);
             int.TryParse(col[0], out x);
             int.TryParse(col[1], out y);
 
@@ -352,7 +349,7 @@ namespace ESNWinFormsRP
 
             sr.ReadLine();
 
-            col = sr.ReadLine().Split(charArr);
+            col = sr.ReadLine().Split(delimiters);
             int.TryParse(col[0], out x);
             int.TryParse(col[1], out y);
 
@@ -362,7 +359,7 @@ namespace ESNWinFormsRP
 
             sr.ReadLine();
 
-            col = sr.ReadLine().Split(charArr);
+            col = sr.ReadLine().Split(delimiters);
             int.TryParse(col[0], out x);
             int.TryParse(col[1], out y);
 
@@ -382,24 +379,24 @@ namespace ESNWinFormsRP
             var customCulture = (CultureInfo)Thread.CurrentThread.CurrentCulture.Clone();
             customCulture.NumberFormat.NumberDecimalSeparator = ",";
 
-            char[] charArr = { ' ', '\t', ';' };
+            char[] delimiters = { ' ', '\t', ';' };
 
             for (int j = 0; j < rowcount; j++)
             {
-                string[] help = sr.ReadLine().Split(charArr, StringSplitOptions.RemoveEmptyEntries);
+                string[] strs = sr.ReadLine().Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
 
                 for (int k = 0; k < columncount; k++)
                 {
                     double d = 0;
 
-                    if (k >= help.Length)
+                    if (k >= strs.Length)
                     {
                         return new ErrorInfo(j, k);
                     }
 
-                    if(!double.TryParse(help[k], NumberStyles.Float, CultureInfo.InvariantCulture, out d))
+                    if(!double.TryParse(strs[k], NumberStyles.Float, CultureInfo.InvariantCulture, out d))
                     {
-                        if (!double.TryParse(help[k], NumberStyles.Float, customCulture, out d))
+                        if (!double.TryParse(strs[k], NumberStyles.Float, customCulture, out d))
                         {
                             return new ErrorInfo(j, k);
                         }
