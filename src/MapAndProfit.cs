@@ -10,8 +10,8 @@ namespace ESNWinFormsRP
         #region Counting Profit
         public Profit CountSimpleProfit(Iteration it)
         {
-            double wins   = 0.0d;
-            double tries  = 0.0d;
+            double decreases = 0.0d;
+            double increases = 0.0d;
             double corInc = 0.0d;
             double corDec = 0.0d;
             double earned = 0.0d;
@@ -25,17 +25,17 @@ namespace ESNWinFormsRP
                     if (predDiff > 0.0d)
                     {
                         earned += realDiff * 1000.0d;
-                        tries++;
+                        increases++;
                         if (realDiff > 0.0d) corInc++;
                     }
                     else
                     {
-                        wins++;
+                        decreases++;
                         if (realDiff < 0.0d) corDec++;
                     }
                 }
             }
-            return new Profit(earned, tries, wins, corInc, corDec);
+            return new Profit(earned, increases, decreases, corInc, corDec);
         }
 
         public ErrorInfo CountSimpleProfit(string originalFile, string modifiedFile)
@@ -45,8 +45,8 @@ namespace ESNWinFormsRP
 
             if (err.field > -1) return err;
 
-            double wins = 0;
-            double tries = 0;
+            double decreases = 0;
+            double increases = 0;
             double corInc = 0;
             double corDec = 0;
             double earned = 0.0d;
@@ -59,25 +59,25 @@ namespace ESNWinFormsRP
                 if (predDiff > 0.0d)
                 {
                     earned += realDiff * 1000.0d;
-                    tries++;
+                    increases++;
                     if (realDiff > 0.0d) corInc++;
                 }
                 else
                 {
-                    wins++;
+                    decreases++;
                     if (realDiff < 0.0d) corDec++;
                 }
             }
 
-            PrintProfitResults(corInc, tries, corDec, wins, earned, modifiedFile);
+            PrintProfitResults(corInc, increases, corDec, decreases, earned, modifiedFile);
 
             return new ErrorInfo(-1, -1);
         }
 
         public double CountAdvancedProfit(Iteration it)
         {
-            double wins = 0;
-            double tries = 0;
+            double decreases = 0;
+            double increases = 0;
             double corInc = 0;
             double corDec = 0;
             double capital = 10000;
@@ -101,14 +101,14 @@ namespace ESNWinFormsRP
                         {
                             capital = realDiff * capital;
                         }
-                        tries++;
-                        if ((realDiff) >= 1) corInc++;
+                        increases++;
+                        if (realDiff >= 1) corInc++;
                     }
                     else
                     {
                         if (hasOwned) hasOwned = false;
-                        wins++;
-                        if ((realDiff) < 1) corDec++;
+                        decreases++;
+                        if (realDiff < 1) corDec++;
                     }
                 }
             }
@@ -123,8 +123,8 @@ namespace ESNWinFormsRP
 
             if (err.field > -1) return err;
 
-            double wins = 0;
-            double tries = 0;
+            double decreases = 0;
+            double increases = 0;
             double corInc = 0;
             double corDec = 0;
             double capital = 10000;
@@ -146,19 +146,19 @@ namespace ESNWinFormsRP
                     {
                         capital = realDiff * capital;
                     }
-                    tries++;
-                    if ((realDiff) >= 1) corInc++;
+                    increases++;
+                    if (realDiff >= 1) corInc++;
                 }
                 else
                 {
                     if (hasOwned) hasOwned = false;
-                    wins++;
-                    if ((realDiff) < 1) corDec++;
+                    decreases++;
+                    if (realDiff < 1) corDec++;
                 }
             }
 
             capital -= 10000;
-            PrintProfitResults(corInc, tries, corDec, wins, capital, modifiedFile);
+            PrintProfitResults(corInc, increases, corDec, decreases, capital, modifiedFile);
 
             return new ErrorInfo(-1, -1);
         }
@@ -402,8 +402,7 @@ namespace ESNWinFormsRP
                             return new MaxMin(new ErrorInfo(lineNr, 4));
                         }
                     }
-                    double[] container2 = new double[] { num };
-                    container.Add(container2);
+                    container.Add(new double[] { num });
                 }
                 else
                 {
@@ -628,14 +627,14 @@ namespace ESNWinFormsRP
             return data;
         }
 
-        void PrintProfitResults(double correctInc, double realInc, double correctDec, double realDec, double earned, string modifiedFile)
+        void PrintProfitResults(double correctInc, double increases, double correctDec, double decreases, double earned, string modifiedFile)
         {
             StreamWriter sw = new StreamWriter(modifiedFile);
-            double incPercent = (correctInc / realInc) * 100;
-            double decPercent = (correctDec / realDec) * 100;
+            double incPercent = (correctInc / increases) * 100;
+            double decPercent = (correctDec / decreases) * 100;
             sw.WriteLine(earned);
-            sw.WriteLine(realInc + "  " + correctInc + "  " + incPercent + "%");
-            sw.WriteLine(realDec + "  " + correctDec + "  " + decPercent + "%");
+            sw.WriteLine(increases + "  " + correctInc + "  " + incPercent + "%");
+            sw.WriteLine(decreases + "  " + correctDec + "  " + decPercent + "%");
             sw.Flush();
             sw.Close();
         }
